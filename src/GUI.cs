@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GUI : MonoBehaviour {
+	
+
+	void OnGUI(){
+		GUILayout.Button ("jiyo");
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class quit : MonoBehaviour {
+	void OnMouseDown () {
+		Application.Quit();
+	}	
+}
