@@ -17,7 +17,6 @@ public class GameTests {
 		MovEgg.collide = true;
 		Find("Player").transform.position = new Vector3(0, -2, 0);
 		Engine.Frame();
-		Engine.Load("back");
 		Engine.Frame();
 	}
 
@@ -121,6 +120,76 @@ public class GameTests {
 		new GameObject("Main Camera", 0, 0).AddComponent<TrackEgg>();
 		Engine.Frame();
 		Assert.Contains("Mo such game object", error.ToString());
+	}
+
+	[Fact]
+	public void FiveLandingsShowABrickAboveItsBasketThatSlidesAndBounces() {
+		MovEgg.move_count = 5;
+		Engine.Frame();
+		GameObject shown = null;
+		for (int i = 1; i <= 5; i++) {
+			GameObject b = Find("brick" + i);
+			Assert.Equal(b.GetComponent<SpriteRenderer>().enabled, b.collider2D.enabled);
+			Assert.Equal(Y("basket" + i) + 1.3f, b.transform.position.y, 0.001f);
+			if (b.collider2D.enabled) { Assert.Null(shown); shown = b; }
+		}
+		Assert.NotNull(shown);
+		shown.transform.position = new Vector3(1.6f, 0, 0);
+		Frames(2);
+		Assert.Equal(1.5f - 0.5f / 60, shown.transform.position.x, 0.001f);
+	}
+
+	[Fact]
+	public void AShownBrickMakesTheEggFallThenTheRoundStartsAgain() {
+		PlayerPrefs.SetInt("highscore", 0);
+		MovEgg.move_count = 2;
+		GameObject brick1 = Find("brick1"), egg = Find("Player");
+		brick1.GetComponent<SpriteRenderer>().enabled = true;
+		brick1.collider2D.enabled = true;
+		Engine.space = true;
+		Frames(20);
+		Assert.Contains("sound hit", output.ToString());
+		Assert.Equal(2, MovEgg.move_count);
+		Assert.Equal(10, PlayerPrefs.GetInt("highscore"));
+		output.GetStringBuilder().Clear();
+		Engine.space = true;
+		Engine.Frame();
+		Assert.DoesNotContain("animator jump", output.ToString());
+		Frames(40);
+		Assert.Contains("level back", output.ToString());
+		Assert.NotSame(egg, Find("Player"));
+		Engine.Frame();
+		Assert.Equal("Score 0", Text());
+		Assert.True(MovEgg.click);
+	}
+
+	// the start program itself, run in a folder of its own
+	static string Run(string dir, string input, params string[] args) {
+		ProcessStartInfo start = new ProcessStartInfo("dotnet") { WorkingDirectory = dir, RedirectStandardInput = true, RedirectStandardOutput = true };
+		start.ArgumentList.Add(typeof(Program).Assembly.Location);
+		foreach (string a in args) start.ArgumentList.Add(a);
+		Process p = Process.Start(start);
+		p.StandardInput.Write(input);
+		p.StandardInput.Close();
+		string o = p.StandardOutput.ReadToEnd();
+		p.WaitForExit();
+		return o;
+	}
+
+	[Fact]
+	public void TheHighScoreIsKeptAcrossALevelReloadAndARestart() {
+		string dir = Directory.CreateTempSubdirectory().FullName;
+		string first = Run(dir, "space\nwait 40\nspace\nwait 150\nspace\nwait 40\n");
+		Assert.Contains("level back", first);
+		Assert.EndsWith("frame 233: Score 5\n", first);
+		Assert.EndsWith("frame 41: Score 5\n", Run(dir, "space\nwait 40\n"));
+	}
+
+	[Fact]
+	public void AClickOnTheQuitObjectEndsTheProgram() {
+		string o = Run(Directory.CreateTempSubdirectory().FullName, "click 0 2\nclick 0 -2.6\nwait 1\n");
+		Assert.Contains("frame 1: Score 0\nanimator jump\nsound jump\nquit\nframe 2", o);
+		Assert.DoesNotContain("frame 3", o);
 	}
 
 	[Fact]
