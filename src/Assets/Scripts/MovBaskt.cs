@@ -26,7 +26,7 @@ public class MovBaskt : MonoBehaviour {
 		}
 	}
 
-	void check_bakset_speed(){
+	void check_basket_speed(){
 		int n=MovEgg.move_count/5;
 		if(j<n){
 			inc_speed=true;
@@ -128,7 +128,7 @@ public class MovBaskt : MonoBehaviour {
 	void Update () {
 	
 		Vector3 v=Vector3.zero;
-		check_bakset_speed();
+		check_basket_speed();
 		v = BasketSpeed *Time.deltaTime;
 		if(MovEgg.move_down){
 			BasketSpeed.y = -0.9f;
