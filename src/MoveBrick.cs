@@ -8,7 +8,7 @@ public class MoveBrick : MonoBehaviour {
 	public static bool disp_done=false;
 	public static float brick_speed_x=MovBaskt.basket_speed_x/2;
 	public static bool inc_brick_speed=false;
-	public static int j1=0;
+	public static int prev_speed_count=0;
 	// Use this for initialization
 	void  Start() {
 		BrickSpeed.x=brick_speed_x;
@@ -95,14 +95,14 @@ public class MoveBrick : MonoBehaviour {
 	private void disp_rand_brick(int x)
 	{
 		int[] arr={1,2,3,4,5};
-		int temp;
+		int index;
 		if(!brick_disp)
 		{
 			for(int i=0;i<x;i++)
 			{
-				temp=Random.Range(0,6-i-1);
-				select_brick(arr[temp]%5);
-				adjust_arr(arr,temp,5-i-1);
+				index=Random.Range(0,6-i-1);
+				select_brick(arr[index]%5);
+				adjust_arr(arr,index,5-i-1);
 			}
 			brick_disp=true;
 		}
@@ -371,11 +371,11 @@ public class MoveBrick : MonoBehaviour {
 	void get_brick_speed()
 	{
 		int egg_count=(MovEgg.move_count)/5;
-		if(j1<egg_count)
+		if(prev_speed_count<egg_count)
 		{
 			inc_brick_speed=true;
 		}
-		j1=egg_count;
+		prev_speed_count=egg_count;
 		int x=egg_count;
 		switch(x)
 		{

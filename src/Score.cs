@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Score : MonoBehaviour {
-	private GUIText t1;
+	private GUIText score_text;
 	public static int score=0;
 	private int highscore;
 	public static bool high=false;
@@ -9,9 +9,9 @@ public class Score : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		t1=GetComponent<GUIText>();
+		score_text=GetComponent<GUIText>();
 		score=(5*MovEgg.move_count)+(MovEgg.move_count/10)*10;
-		t1.text="Score "+score;
+		score_text.text="Score "+score;
 	}
 	
 	// Update is called once per frame
@@ -26,11 +26,11 @@ public class Score : MonoBehaviour {
 		}
 		if(high)
 		{
-			t1.text="High Score "+score;
+			score_text.text="High Score "+score;
 		}
 		else
 		{
-			t1.text="Score "+score;
+			score_text.text="Score "+score;
 		}
 	}
 }

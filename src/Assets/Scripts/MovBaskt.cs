@@ -8,10 +8,10 @@ public class MovBaskt : MonoBehaviour {
 	GameObject basket3;
 	GameObject basket4;
 	GameObject basket5;
-	GameObject b;
+	GameObject curr_basket;
 
 	public static bool inc_speed = false;
-	public static int j=0;
+	public static int prev_speed_count=0;
 
 	public Vector3 BasketSpeed;
 
@@ -28,10 +28,10 @@ public class MovBaskt : MonoBehaviour {
 
 	void check_basket_speed(){
 		int n=MovEgg.move_count/5;
-		if(j<n){
+		if(prev_speed_count<n){
 			inc_speed=true;
 		}
-		j=n;
+		prev_speed_count=n;
 		switch(n){
 		case 1:
 			increase_speed(1.10f);
@@ -140,22 +140,22 @@ public class MovBaskt : MonoBehaviour {
 
 
 		if(MovEgg.Egg_state == 1){
-			b = basket1;
+			curr_basket = basket1;
 		}
 		if(MovEgg.Egg_state == 2){
-			b = basket2;
+			curr_basket = basket2;
 		}
 		if(MovEgg.Egg_state == 3){
-			b = basket3;
+			curr_basket = basket3;
 		}
 		if(MovEgg.Egg_state == 4){
-			b = basket4;
+			curr_basket = basket4;
 		}
 		if(MovEgg.Egg_state == 5){
-			b = basket5;
+			curr_basket = basket5;
 		}
 
-		Vector3 v5 = b.transform.position;
+		Vector3 v5 = curr_basket.transform.position;
 		if(v5.y <= 0.0f){
 			MovEgg.move_down = false;
 		}

@@ -204,11 +204,11 @@ public class MovEgg : MonoBehaviour {
 			MoveBrick.disp_done=false;
 			MoveBrick.brick_speed_x = MovBaskt.basket_speed_x/2;
 			MovBaskt.inc_speed = false;
-			MovBaskt.j = 0;
+			MovBaskt.prev_speed_count = 0;
 			Score.high = false;
 			
 			MoveBrick.inc_brick_speed = false;
-			MoveBrick.j1 = 0;
+			MoveBrick.prev_speed_count = 0;
 
 			click=true;
 			MovBaskt.basket_speed_x = 1.0f;
