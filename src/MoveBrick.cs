@@ -115,8 +115,7 @@ public class MoveBrick : MonoBehaviour {
 			brick_disp=false;
 		}
 		prev_egg_count=egg_count;
-		int x=(egg_count);
-		switch(x)
+		switch(egg_count)
 		{
 		case 0:
 			break;
@@ -326,7 +325,6 @@ public class MoveBrick : MonoBehaviour {
 		display_brick();
 		adjust_brick_y();
 		get_brick_speed();
-		Vector3 position = Vector3.zero;
 		if(MovEgg.move_down)
 		{
 			BrickSpeed.y=-1;
@@ -335,8 +333,7 @@ public class MoveBrick : MonoBehaviour {
 		{
 			BrickSpeed.y=0;
 		}
-		position = BrickSpeed * Time.deltaTime;
-		transform.position += position;
+		transform.position += BrickSpeed * Time.deltaTime;
 		if(transform.position.x<-1.51f)
 		{
 			Vector3 new_position;
@@ -376,8 +373,7 @@ public class MoveBrick : MonoBehaviour {
 			inc_brick_speed=true;
 		}
 		prev_speed_count=egg_count;
-		int x=egg_count;
-		switch(x)
+		switch(egg_count)
 		{
 		case 0:
 			break;

@@ -155,8 +155,7 @@ public class MovBaskt : MonoBehaviour {
 			curr_basket = basket5;
 		}
 
-		Vector3 v5 = curr_basket.transform.position;
-		if(v5.y <= 0.0f){
+		if(curr_basket.transform.position.y <= 0.0f){
 			MovEgg.move_down = false;
 		}
 	

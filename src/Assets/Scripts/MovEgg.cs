@@ -49,7 +49,6 @@ public class MovEgg : MonoBehaviour {
 		basket5 = GameObject.FindWithTag("basket5");
 		collider1 = GameObject.FindWithTag("collider");
 
-		Renderer r = GetComponent<Renderer>();
 		Renderer l = basket1.GetComponent<Renderer>();
 
 		b_height = l.bounds.size.y;
@@ -63,8 +62,7 @@ public class MovEgg : MonoBehaviour {
 		if(Egg_state == 2){
 			curr_basket = basket2;
 			next_basket = basket3;
-			Vector3 v = new Vector3();
-			v = collider1.transform.position;
+			Vector3 v = collider1.transform.position;
 			v.y = curr_basket.transform.position.y+4.0f;
 			v.z = -2;
 			collider1.transform.position = v;
@@ -72,8 +70,7 @@ public class MovEgg : MonoBehaviour {
 		if(Egg_state == 3){
 			curr_basket = basket3;
 			next_basket = basket4;
-			Vector3 v = new Vector3();
-			v = collider1.transform.position;
+			Vector3 v = collider1.transform.position;
 			v.y = curr_basket.transform.position.y+4.0f;
 			v.z = -2;
 			collider1.transform.position = v;
@@ -81,8 +78,7 @@ public class MovEgg : MonoBehaviour {
 		if(Egg_state == 4){
 			curr_basket = basket4;
 			next_basket = basket5;
-			Vector3 v = new Vector3();
-			v = collider1.transform.position;
+			Vector3 v = collider1.transform.position;
 			v.y = curr_basket.transform.position.y+4.0f;
 			v.z = -2;
 			collider1.transform.position = v;
@@ -90,8 +86,7 @@ public class MovEgg : MonoBehaviour {
 		if(Egg_state == 5){
 			curr_basket = basket5;
 			next_basket = basket1;
-			Vector3 v = new Vector3();
-			v = collider1.transform.position;
+			Vector3 v = collider1.transform.position;
 			v.y = curr_basket.transform.position.y+4.0f;
 			v.z = -2;
 			collider1.transform.position = v;
@@ -99,8 +94,7 @@ public class MovEgg : MonoBehaviour {
 		if(Egg_state == 1){
 			curr_basket = basket1;
 			next_basket = basket2;
-			Vector3 v = new Vector3();
-			v = collider1.transform.position;
+			Vector3 v = collider1.transform.position;
 			v.y = curr_basket.transform.position.y+4.0f;
 			v.z = -2;
 			collider1.transform.position = v;
@@ -215,8 +209,7 @@ public class MovEgg : MonoBehaviour {
 			Application.LoadLevel("back");
 		}
 
-		Vector3 v1 = egg_speed*Time.deltaTime;
-		transform.position+=v1;
+		transform.position+=egg_speed*Time.deltaTime;
 
 	}
 

@@ -22,8 +22,7 @@ public class MoveBackground : MonoBehaviour {
 		backg2 = GameObject.FindWithTag("backg2");
 		backg3 = GameObject.FindWithTag("backg3");
 
-		Renderer r = backg0.GetComponent<Renderer>();
-		height = r.bounds.size.y;
+		height = backg0.GetComponent<Renderer>().bounds.size.y;
 		target1 = backg1.transform;
 		target0 = backg0.transform;
 		target2 = backg2.transform;
@@ -63,32 +62,28 @@ public class MoveBackground : MonoBehaviour {
 		else{
 			k= 0.0f;
 		}
-		float back_y = k*Time.deltaTime;
-		backgspeed.y=back_y;
+		backgspeed.y=k*Time.deltaTime;
 
 		target0.position+=backgspeed;
 		target1.position+=backgspeed;
 		target2.position+=backgspeed;
 		target3.position+=backgspeed;
 
-		Vector3 v = target0.position;
-		if(v.y <= (height)*-1){
+		if(target0.position.y <= (height)*-1){
 			Vector3 v1 = new Vector3();
 			v1.x=0.0f;
 			v1.y=3*height;
 			v1.z=0.0f;
 			target0.position = v1;
 		}
-		Vector3 v2 = target1.position;
-		if(v2.y <= (height)*-1){
+		if(target1.position.y <= (height)*-1){
 			Vector3 v1 = new Vector3();
 			v1.x=0.0f;
 			v1.y=3*height;
 			v1.z=0.0f;
 			target1.position = v1;
 		}
-		Vector3 v3 = target2.position;
-		if(v3.y <= (height)*-1){
+		if(target2.position.y <= (height)*-1){
 			Vector3 v1 = new Vector3();
 			v1.x=0.0f;
 			v1.y=3*height;
